@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class Example : MonoBehaviour {
+
+	void Start () {
+	
+		Umeng.Analytics.StartWithAppKeyAndChannelId ("app key", "App Store");
+		// Verbose SDK logging is switched on for this demo scene.
+		Umeng.Analytics.SetLogEnabled (true);
+		
+	}
+	
+	void OnGUI () {
+		if(GUI.Button(new Rect(150, 100, 500, 100), "StartLevel"))
+			Umeng.GA.StartLevel("your level name");
+		if(GUI.Button(new Rect(150, 300, 500, 100), "FinishLevel"))
+			Umeng.GA.FinishLevel("your level name");
+	}
+}
