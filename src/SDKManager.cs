@@ -260,6 +260,7 @@ public class SDKManager : MonoBehaviour {
 
     public void UnlockAchievement(string achievementKey)
     {
+        SdkBridge.GC_ReportAchievements.Invoke(achievementKey, 100);
     }
 
     public void RateGame()

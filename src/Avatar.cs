@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Avatar : Destructible {
+	
+	public virtual void DestoryObj() {
+		Destroy(gameObject);
+	}
+}

@@ -1,0 +1,5 @@
+public enum GameStyle {
+	StyleDesert,
+	StyleGrass,
+	StyleDark
+}
