@@ -117,9 +117,9 @@ namespace UnityEngine {
 		}
 
 		static IEnumerable<MonoBehaviour> Live() {
-			return objects.ToArray().Where(g => g.activeInHierarchy && !g.destroyed)
+			return objects.ToArray().Where(g => g.activeInHierarchy)
 				.SelectMany(g => g.components.OfType<MonoBehaviour>().ToArray())
-				.Where(b => b.enabled && !b.destroyed);
+				.Where(b => b.enabled);
 		}
 
 		static void Each(string method) {
@@ -184,19 +184,15 @@ namespace UnityEngine {
 		}
 
 		static void Kill(Object o) {
-			if (o is GameObject g) {
-				if (g.transform.mParent != null) {
-					g.transform.mParent.children.Remove(g.transform);
-				}
-				foreach (GameObject d in g.Hierarchy()) {
-					d.destroyed = true;
-					d.inScene = false;
-					d.components.ForEach(c => c.destroyed = true);
-					objects.Remove(d);
-				}
-			} else {
-				o.destroyed = true;
-				((Component)o).gameObject.components.Remove((Component)o);
+			GameObject g = (GameObject)o;
+			if (g.transform.mParent != null) {
+				g.transform.mParent.children.Remove(g.transform);
+			}
+			foreach (GameObject d in g.Hierarchy()) {
+				d.destroyed = true;
+				d.inScene = false;
+				d.components.ForEach(c => c.destroyed = true);
+				objects.Remove(d);
 			}
 		}
 
