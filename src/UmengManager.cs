@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class UmengManager : MonoBehaviour {
 	
-	private bool isPause = true;
-
 	void Start () {
 		
 		DontDestroyOnLoad (transform.gameObject);
@@ -12,16 +10,14 @@ public class UmengManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// This fires on both pause and resume, so flipping isPause alternates onPause and onResume. It
-	/// starts with onPause because Start already resumed.
+	/// This fires on both pause and resume; pauseStatus tells which.
 	/// </summary>
-	void OnApplicationPause () {
-		if (isPause) {
+	void OnApplicationPause (bool pauseStatus) {
+		if (pauseStatus) {
 			Umeng.Analytics.onPause ();
 		} else {
 			Umeng.Analytics.onResume (Umeng.Analytics.AppKey,Umeng.Analytics.ChannelId);
 		}
-		isPause = !isPause;
 	}
 	
 	void OnApplicationQuit () {

@@ -406,6 +406,11 @@ public class JobTests {
 				"start app key App Store", "start level your level name", "finish level your level name" }) {
 			Assert.Contains("Umeng " + call, log);
 		}
+		// The engine sends the unpaused message once at start, before any real pause.
+		foreach (string state in new[] { "resume", "pause", "resume" }) {
+			string said = Play.Logs(() => Play.Do(state));
+			Assert.All(said.Split('\n', StringSplitOptions.RemoveEmptyEntries), l => Assert.StartsWith("Umeng " + state, l));
+		}
 	}
 
 	[Fact]
