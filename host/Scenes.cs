@@ -98,9 +98,9 @@ public static class Scenes {
 
 		monster = Make("Monster", null, 1f);
 		monster.tag = "Monster";
-		FFF fff = monster.AddComponent<FFF>();
-		fff.blood = Engine.Prefab(Make("Blood"));
-		fff.speed = 20f;
+		Monster mon = monster.AddComponent<Monster>();
+		mon.blood = Engine.Prefab(Make("Blood"));
+		mon.speed = 20f;
 		Engine.Prefab(monster);
 	}
 

@@ -178,7 +178,7 @@ public class JobTests {
 		Assert.Equal(car.healthMax - 10f, car.health);
 
 		GameObject heavy = Play.Spawn(Scenes.monster, car.transform.position);
-		heavy.GetComponent<FFF>().destructionWeight = 5f;
+		heavy.GetComponent<Monster>().destructionWeight = 5f;
 		log = Play.Logs(() => Play.Do("frames 10"));
 		Assert.Contains("PlayOneShot playerDie", log);
 		Assert.Equal(GameState.GameFail, gm.mGameState);

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Enemy that steers toward the player, damages it on contact, and gives score and power when hurt.
 /// </summary>
-public class FFF : Avatar {
+public class Monster : Avatar {
 	public Transform player;
 	Vector3 target;
 	public GameObject blood;
