@@ -168,12 +168,13 @@ public class GameManager : MonoBehaviour {
 	}
 	
 	//monster
-	private float rote = 10f;
+	private float monsterRadius = 10f;
 	/// <summary>
-	/// Spawns the monster on a circle of radius rote (10) around the player, facing the player.
+	/// Spawns the monster on a circle of radius monsterRadius (10) around the player, facing the
+	/// player.
 	/// </summary>
 	public void SetMonster(GameObject mon) {
-		Vector2 dir = UnityEngine.Random.insideUnitCircle.normalized * rote;
+		Vector2 dir = UnityEngine.Random.insideUnitCircle.normalized * monsterRadius;
 		Vector3 pos = mPlayer.transform.position + new Vector3(dir.x, 0, dir.y);
 		GameObject obj = Instantiate(mon, pos, Quaternion.identity) as GameObject;
 		obj.transform.LookAt(mPlayer.transform);
